@@ -6,7 +6,7 @@ namespace DryCleanApp.Service
     /// Contract for Client and its nested channel; these method names are the strings passed to
     /// BeginInvoke.
     /// </summary>
-    [ServiceContract(SessionMode = SessionMode.Required)]
+    [ServiceContract(SessionMode = SessionMode.Allowed)]
     public interface IDryCleanAppService
     {
         [OperationContract]

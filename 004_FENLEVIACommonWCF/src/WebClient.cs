@@ -25,16 +25,21 @@ namespace FENLEVIA.Common.WCF
         {
         }
 
+#if NETFRAMEWORK
+        // Endpoint configuration names are read from the application's config file, which only
+        // the .NET Framework's WCF has.
         protected WebClientBase(string endpointConfigurationName)
             : base(endpointConfigurationName)
         {
         }
+#endif
 
         protected WebClientBase(ServiceEndpoint endpoint)
             : base(endpoint)
         {
         }
 
+#if NETFRAMEWORK
         protected WebClientBase(string endpointConfigurationName, string remoteAddress)
             : base(endpointConfigurationName, remoteAddress)
         {
@@ -44,6 +49,7 @@ namespace FENLEVIA.Common.WCF
             : base(endpointConfigurationName, remoteAddress)
         {
         }
+#endif
 
         protected WebClientBase(Binding binding, EndpointAddress remoteAddress)
             : base(binding, remoteAddress)
@@ -311,5 +317,9 @@ namespace FENLEVIA.Common.WCF
         /// Will be sent as "application/x-www-form-urlencoded"
         /// </summary>
         XwwwFormUrlencoded = 2,
+        /// <summary>
+        /// Calls go through the WCF channel, whose messages carry DataContract-serialized bodies
+        /// </summary>
+        DataContract = 3,
     }
 }

@@ -1,0 +1,11 @@
+namespace FENLEVIA.Common.Logs
+{
+    public enum LogLevel
+    {
+        Debug,
+        Info,
+        Warning,
+        Error,
+        Severe,
+    }
+}

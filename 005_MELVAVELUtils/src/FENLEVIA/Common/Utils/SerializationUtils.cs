@@ -1,0 +1,23 @@
+using System.IO;
+using System.Xml.Serialization;
+
+namespace FENLEVIA.Common.Utils
+{
+    public static class SerializationUtils
+    {
+        public static string SerializeToXmlString(this object data)
+        {
+            using (var writer = new StringWriter())
+            {
+                new XmlSerializer(data.GetType()).Serialize(writer, data);
+                return writer.ToString();
+            }
+        }
+
+        public static T DeserializeFromXmlString<T>(string data)
+        {
+            using (var reader = new StringReader(data))
+                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+        }
+    }
+}
