@@ -1,5 +1,3 @@
-using DryCleanApp.Service.DataAccessLayer.Dto;
-using DryCleanApp.Service.Responses;
 using FENLEVIA.Common.Utils;
 using System;
 using System.Linq;

@@ -31,7 +31,7 @@ namespace DryCleanApp
         [XmlElement]
         public string Title
         {
-            get { return Flag != NotificationFlag.Service ? _title : Translations.Get(DryCleanApp.Message.ItemsReady); }
+            get { return Flag != NotificationFlag.GarmentStatus ? _title : Translations.Get(DryCleanApp.Message.ItemsReady); }
             set { _title = value; }
         }
 
@@ -50,7 +50,7 @@ namespace DryCleanApp
             get
             {
                 var img = string.Empty;
-                if (Flag == NotificationFlag.Service)
+                if (Flag == NotificationFlag.GarmentStatus)
                 {
                     img = "ic_action_clothes_hanger_blu";
                 }

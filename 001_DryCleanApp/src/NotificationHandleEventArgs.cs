@@ -1,5 +1,4 @@
 using System;
-using MELVAVEL.Common.Model;
 
 namespace DryCleanApp
 {

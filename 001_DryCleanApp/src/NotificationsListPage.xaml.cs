@@ -1,4 +1,3 @@
-using DryCleanApp.Helpers;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;

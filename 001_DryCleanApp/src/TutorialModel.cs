@@ -37,6 +37,8 @@ namespace DryCleanApp
 
         public bool ViewTutorialVisible { get; set; }
 
+        public bool SkipButtonVisible { get; set; }
+
         public int ImageHeight
         {
             get

@@ -10,7 +10,6 @@ using FFImageLoading;
 using FFImageLoading.Forms.Platform;
 using Firebase.Messaging;
 using Xamarin.Essentials;
-using DryCleanApp.Services;
 using ZXing.Net.Mobile.Forms.Android;
 using FENLEVIA.Common.Utils;
 using Application = Xamarin.Forms.Application;
