@@ -12,6 +12,8 @@ using Xunit;
 
 namespace DryCleanApp.Tests
 {
+    using Notification = DryCleanApp.Service.Notification;
+
     public class LaundryServiceTests
     {
         private static LaundryRecord Laundry(int i) => StandIns.Server.Laundries[i];

@@ -128,7 +128,7 @@ namespace DryCleanApp
                 int rand = rnd.Next(1000) + 1;
                 var lng = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
                 var appVersion = VersionTracking.CurrentVersion;
-                string url = $"https://elaundry.example/Laundry.aspx?uidlav={EscapeQueryValue(UID)}&hostws={EscapeQueryValue(HostWS)}&login=1&usr={EscapeQueryValue(Username)}&pwd={EscapeQueryValue(Password)}&rand={rand}&lng={EscapeQueryValue(lng)}&appVersion={EscapeQueryValue(appVersion)}";
+                string url = $"https://laundry-portal.example/Laundry.aspx?uidlav={EscapeQueryValue(UID)}&hostws={EscapeQueryValue(HostWS)}&login=1&usr={EscapeQueryValue(Username)}&pwd={EscapeQueryValue(Password)}&rand={rand}&lng={EscapeQueryValue(lng)}&appVersion={EscapeQueryValue(appVersion)}";
 
                 MessagingCenter.Send(this, "LoadPage", url);
             }

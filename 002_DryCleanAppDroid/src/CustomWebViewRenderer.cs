@@ -5,6 +5,7 @@ using Android.Webkit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(DryCleanApp.Renderers.CustomWebView), typeof(DryCleanApp.Droid.CustomWebViewRenderer))]
 
 namespace DryCleanApp.Droid
 {

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 using System.Xml.Serialization;
 
 namespace FENLEVIA.Common.Utils
@@ -7,7 +8,7 @@ namespace FENLEVIA.Common.Utils
     {
         public static string SerializeToXmlString(this object data)
         {
-            using (var writer = new StringWriter())
+            using (var writer = new Utf8StringWriter())
             {
                 new XmlSerializer(data.GetType()).Serialize(writer, data);
                 return writer.ToString();
@@ -18,6 +19,14 @@ namespace FENLEVIA.Common.Utils
         {
             using (var reader = new StringReader(data))
                 return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+        }
+
+        /// <summary>
+        /// Declares UTF-8, the encoding the text is sent in.
+        /// </summary>
+        private class Utf8StringWriter : StringWriter
+        {
+            public override Encoding Encoding => Encoding.UTF8;
         }
     }
 }
