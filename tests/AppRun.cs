@@ -35,6 +35,7 @@ namespace DryCleanApp.Tests
             lock (HostPlatform.Alerts) HostPlatform.Alerts.Clear();
             lock (Xamarin.Essentials.Browser.Opened) Xamarin.Essentials.Browser.Opened.Clear();
             NotificationManager.Instance.Posted.Clear();
+            Main(() => Xamarin.Forms.Forms.Init(Android.App.Application.Context, null));
             Preferences.SaveString("SERVICE_URL", StandIns.Server.ServiceUri.ToString());
             Preferences.SaveBool("ViewTutorial", !firstStart);
         }

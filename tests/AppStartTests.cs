@@ -1,5 +1,10 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Android.Widget;
+using Xamarin.Essentials;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace DryCleanApp.Tests
@@ -7,6 +12,41 @@ namespace DryCleanApp.Tests
     [Collection("App")]
     public class AppStartTests
     {
+        static readonly string[] StyleKeys = { "TutorialLabel", "TitleLabel", "TutorialButton", "NotificationLaundryLabel", "NotificationTitle", "NotificationBody", "NotificationDate" };
+
+        static Laundry Shop(int index, bool deleted = false)
+        {
+            var shop = StandIns.Server.Laundries[index];
+            return new Laundry { UID = shop.Uid, Name = shop.Name, HostWS = shop.HostWS, Username = shop.Username, Password = shop.Password, QrCode = string.Empty, Deleted = deleted };
+        }
+
+        /// <summary>Registers laundries as the app does (Forms is set up first, as any start of the app does).</summary>
+        static void Seed(AppRun run, params Laundry[] laundries)
+        {
+            run.Main(() =>
+            {
+                Forms.Init(Android.App.Application.Context, null);
+                LaundriesUtils.SaveLaundries(laundries.ToList());
+            });
+        }
+
+        static List<Laundry> Tiles(AppRun run) => run.Find<SwipeView>().Select(tile => (Laundry)tile.BindingContext).ToList();
+
+        static ListView Menu(AppRun run) => run.Find<ListView>(list => list.Parent is MainPageFlyout).Single();
+
+        static Button TutorialButton(AppRun run, string image)
+        {
+            return run.Find<Button>(b => b.ImageSource is FileImageSource f && f.File == image).SingleOrDefault();
+        }
+
+        /// <summary>Taps a menu entry, as a person does in the flyout.</summary>
+        static void Pick(AppRun run, string title)
+        {
+            var menu = Menu(run);
+            run.Main(() => menu.NotifyRowTapped(menu.ItemsSource.Cast<MainPageFlyoutMenuItem>().ToList().FindIndex(item => item.Title == title), null));
+            run.Idle();
+        }
+
         [Fact]
         public void FirstStartShowsTutorialOverTheListUntilItsBoxIsTicked()
         {
@@ -25,6 +65,190 @@ namespace DryCleanApp.Tests
 
             run.Launch();
             Assert.IsType<LoginPage>(run.Top);
+        }
+
+        [Theory]
+        [InlineData]
+        [InlineData("key_flag", "2")]
+        [InlineData("key_flag", "0", "key_uidlav", "5D4C3B2A-1F0E-4D9C-8B7A-695847362514")] // a deleted laundry's portal does not open
+        public void PlainStartShowsTheMenuAndTheLaundryList(params string[] extras)
+        {
+            using var run = new AppRun();
+            Seed(run, Shop(2, deleted: true));
+            run.Launch(extras);
+            Assert.IsType<LoginPage>(run.Top);
+            Assert.Empty(run.Platform.ModalStack);
+            Assert.Equal(new[] { "Home", "Notifications", "Tutorial" }, run.Main(() => HostPlatform.Elements(Menu(run)).OfType<Label>().Select(l => l.Text).ToList()));
+            Assert.Equal("add_laundry", Assert.Single(Tiles(run)).Image);
+        }
+
+        [Fact]
+        public void TutorialFromTheMenuShowsItsPagesAndClosesFromCloseOrHome()
+        {
+            using var run = new AppRun();
+            run.Launch();
+            var list = run.Top;
+            Pick(run, "Tutorial");
+            Assert.IsType<TutorialPage>(Assert.Single(run.Platform.ModalStack));
+            var carousel = run.Find<CarouselView>().Single();
+            var texts = new[] { "Welcome", "Tap the + tile and scan", "Swipe a laundry's tile", "Tap a laundry to open its page", "You are ready to start!" };
+            for (int page = 0; page < texts.Length; page++)
+            {
+                run.Main(() => carousel.Position = page);
+                Assert.Contains(texts[page], run.Screen);
+                Assert.Equal(page < 4, TutorialButton(run, "ic_close") != null);
+                Assert.Equal(page == 4, TutorialButton(run, "ic_home_white") != null);
+            }
+            Assert.True(run.Find<CheckBox>().Single().IsChecked); // already dismissed at start
+            run.Tap(TutorialButton(run, "ic_home_white"));
+            Assert.Same(list, run.Top);
+
+            Pick(run, "Tutorial");
+            run.Tap(TutorialButton(run, "ic_close"));
+            Assert.Same(list, run.Top);
+            Assert.Empty(run.Platform.ModalStack);
+        }
+
+        [Fact]
+        public void MenuEntryShowsItsPageAsTheDetail()
+        {
+            using var run = new AppRun();
+            run.Launch();
+            var main = (MainPage)run.Platform.Application.MainPage;
+            run.Main(() => main.IsPresented = true);
+            Pick(run, "Notifications");
+            Assert.IsType<NotificationsListPage>(run.Top);
+            Assert.Same(run.Top, run.Main(() => ((NavigationPage)main.Detail).RootPage));
+            Assert.False(run.Main(() => main.IsPresented));
+            Assert.Null(run.Main(() => Menu(run).SelectedItem));
+
+            Pick(run, "Home");
+            Assert.IsType<LoginPage>(run.Top);
+        }
+
+        [Fact]
+        public void ListShowsTheRegisteredLaundriesThenTheAddTileAndReloadsWhenShownAgain()
+        {
+            using var run = new AppRun();
+            Seed(run, Shop(0), Shop(2, deleted: true));
+            run.Launch();
+            Assert.Equal(new[] { Shop(0).Name, "" }, Tiles(run).Select(l => l.Name));
+            Assert.Equal("add_laundry", Tiles(run).Last().Image);
+
+            Pick(run, "Tutorial");
+            Seed(run, Shop(0), Shop(2, deleted: true), Shop(1));
+            run.Tap(TutorialButton(run, "ic_close"));
+            Assert.Equal(new[] { Shop(0).Name, Shop(1).Name, "" }, Tiles(run).Select(l => l.Name));
+        }
+
+        [Fact]
+        public void AddTileAsksForTheCameraAndOpensThePageBeforeTheScan()
+        {
+            using var run = new AppRun();
+            run.Launch();
+            run.Tap(run.Find<SwipeView>().Single());
+            run.WaitFor(() => run.Top is BeforeScanPage, "the page before the scan");
+            Assert.Contains("android.permission.CAMERA", Android.App.Application.GrantedPermissions);
+        }
+
+        [Fact]
+        public void PreferencesShareOneStoreThatOutlivesARestart()
+        {
+            using var run = new AppRun();
+            run.Launch();
+            var prefs = DependencyService.Get<IPreferencesService>();
+            prefs.SaveString("name", "Bianca");
+            prefs.SaveBool("flag", true);
+            prefs.SaveStringArray("list", "a@@@@@@b@@@");
+
+            run.Launch();
+            prefs = DependencyService.Get<IPreferencesService>();
+            Assert.Equal("Bianca", prefs.LoadString("name"));
+            Assert.True(prefs.LoadBool("flag"));
+            Assert.Equal(new[] { "a", "b" }, prefs.LoadArray("list"));
+            Assert.Equal("a@@@@@@b@@@", prefs.LoadString("list"));
+            Assert.Equal((string.Empty, false), (prefs.LoadString("other"), prefs.LoadBool("other")));
+            Assert.Empty(prefs.LoadArray("other"));
+            Assert.Contains("Bianca", File.ReadAllText(Path.Combine(Android.App.Application.DataDirectory, "shared_prefs", "SETTINGS.xml")));
+        }
+
+        [Fact]
+        public void ToastShowsTheText()
+        {
+            using var run = new AppRun();
+            run.Launch();
+            DependencyService.Get<IToastMessage>().Show("Laundry added");
+            Assert.Equal("Laundry added", Toast.Shown.Last());
+        }
+
+        static Dictionary<string, double> FontSizes(DisplayInfo display)
+        {
+            DeviceDisplay.MainDisplayInfo = display;
+            try
+            {
+                using var run = new AppRun();
+                run.Launch();
+                return run.Main(() => StyleKeys.ToDictionary(key => key, key =>
+                {
+                    Assert.True(Application.Current.Resources.TryGetValue(key, out var style), key);
+                    return (double)((Style)style).Setters.Single(s => s.Property.PropertyName == "FontSize").Value;
+                }));
+            }
+            finally
+            {
+                DeviceDisplay.MainDisplayInfo = new DisplayInfo(1080, 2340, 2.75, DisplayOrientation.Portrait);
+            }
+        }
+
+        [Fact]
+        public void SmallDisplayGetsSmallerFontsForEveryStyle()
+        {
+            var small = FontSizes(new DisplayInfo(720, 1280, 2, DisplayOrientation.Portrait));
+            var general = FontSizes(new DisplayInfo(1080, 2340, 2.75, DisplayOrientation.Portrait));
+            Assert.All(StyleKeys, key => Assert.True(small[key] < general[key], key + ": " + small[key] + " vs " + general[key]));
+        }
+
+        [Fact]
+        public void LaundryLaunchOpensItsPortalOverTheList()
+        {
+            using var run = new AppRun();
+            Seed(run, Shop(0));
+            run.Launch("key_flag", "0", "key_uidlav", Shop(0).UID);
+            Assert.IsType<WebViewPage>(Assert.Single(run.Platform.ModalStack));
+            Assert.IsType<WebViewPage>(run.Top);
+        }
+
+        [Theory]
+        [InlineData("7C9E6679-7425-40DE-944B-E07FC1F90AE7", true)]
+        [InlineData("00000000-0000-0000-0000-000000000000", false)] // not registered: the list alone
+        public void NotificationLaunchOpensTheNotificationsList(string uidlav, bool registered)
+        {
+            using var run = new AppRun();
+            Seed(run, Shop(0));
+            run.Launch("key_flag", "1", "key_uidlav", uidlav, "key_title", "Ready", "key_body", "Your shirts are ready");
+            var stack = run.Main(() => ((MainPage)run.Platform.Application.MainPage).Detail.Navigation.NavigationStack.Select(p => p.GetType()).ToList());
+            Assert.Equal(registered ? new[] { typeof(NotificationsListPage), typeof(NotificationPage) } : new[] { typeof(NotificationsListPage) }, stack);
+            Assert.IsType(stack.Last(), run.Top);
+            Assert.Equal(registered, run.Screen.Contains("Your shirts are ready"));
+        }
+
+        [Theory]
+        [InlineData(null, "Ready", "Done")]
+        [InlineData("7C9E6679-7425-40DE-944B-E07FC1F90AE7", null, "Done")]
+        [InlineData("7C9E6679-7425-40DE-944B-E07FC1F90AE7", "Ready", "")]
+        public void NotificationLaunchMissingAValueLoadsNoApp(string uidlav, string title, string body)
+        {
+            using var run = new AppRun();
+            run.Launch();
+            var platform = run.Platform;
+            var app = Application.Current;
+            var extras = new List<string> { "key_flag", "1" };
+            if (uidlav != null) extras.AddRange(new[] { "key_uidlav", uidlav });
+            if (title != null) extras.AddRange(new[] { "key_title", title });
+            if (body != null) extras.AddRange(new[] { "key_body", body });
+            run.Launch(extras.ToArray());
+            Assert.Same(platform, run.Platform);
+            Assert.Same(app, Application.Current);
         }
     }
 }

@@ -60,7 +60,7 @@ namespace Android.Webkit
     public class WebView : Android.Views.View
     {
         static int _loading;
-        static readonly HttpClient _http = new HttpClient(new SocketsHttpHandler { ConnectCallback = ConnectAsync, AllowAutoRedirect = true });
+        static readonly HttpClient _http = new HttpClient(new SocketsHttpHandler { ConnectCallback = ConnectAsync, PooledConnectionLifetime = TimeSpan.Zero });
         readonly List<string> _history = new List<string>();
         int _index = -1;
         WebViewClient _client = new WebViewClient();

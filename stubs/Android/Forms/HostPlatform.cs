@@ -99,7 +99,7 @@ namespace Xamarin.Forms.Platform.Android
             foreach (var page in visible.Where(page => !shown.Contains(page)))
             {
                 page.IsPlatformEnabled = true;
-                foreach (var element in Elements(page).OfType<VisualElement>())
+                foreach (var element in Elements(page, false).OfType<VisualElement>())
                     CreateRenderer(element);
                 page.SendAppearing();
             }
@@ -111,7 +111,7 @@ namespace Xamarin.Forms.Platform.Android
             pages.Add(page);
             Hook(page);
             if (page is NavigationPage navigationPage)
-                Collect(navigationPage.CurrentPage, pages);
+                Collect(((INavigationPageController)navigationPage).Pages.LastOrDefault(), pages); // the top of the stack, as the Android renderer shows (CurrentPage lags for pages pushed before the root was placed)
             else if (page is FlyoutPage flyoutPage)
             {
                 Collect(flyoutPage.Flyout, pages);
@@ -147,17 +147,17 @@ namespace Xamarin.Forms.Platform.Android
             renderer.SetElement(element);
         }
 
-        /// <summary>The visible elements of a page in order, the items of collections included
+        /// <summary>The (visible) elements of a page in order, the items of collections included
         /// (made from their templates, the current one only for a carousel); child pages apart.</summary>
-        public static IEnumerable<Element> Elements(Element root)
+        public static IEnumerable<Element> Elements(Element root, bool visibleOnly = true)
         {
-            if (root is VisualElement visual && !visual.IsVisible) yield break;
+            if (visibleOnly && root is VisualElement visual && !visual.IsVisible) yield break;
             yield return root;
             IEnumerable<Element> children = ((IElementController)root).LogicalChildren;
             if (root is ItemsView itemsView) children = children.Concat(Items(itemsView));
             else if (root is ListView listView) children = children.Concat(Cells(listView));
             foreach (var child in children.Where(child => !(child is Page)).ToList())
-                foreach (var element in Elements(child))
+                foreach (var element in Elements(child, visibleOnly))
                     yield return element;
         }
 

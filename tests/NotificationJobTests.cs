@@ -1,0 +1,207 @@
+// The notification jobs (issue 6), each from the app's start with two laundries of the stand-in
+// server: the push token, removing a laundry, the notifications list, push messages and the
+// launches they make.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Android.App;
+using DryCleanApp.Droid;
+using DryCleanApp.Service;
+using Firebase.Messaging;
+using LaundryServer;
+using MELVAVEL.Utils;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace DryCleanApp.Tests
+{
+    [Collection("App")]
+    public class NotificationJobTests
+    {
+        // The laundries the other tests use least.
+        const int A = 1, B = 2;
+
+        static LaundryRecord Shop(int index) => StandIns.Server.Laundries[index];
+
+        static int NotificationId => (int)typeof(MainActivity).GetField("NOTIFICATION_ID", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        /// <summary>A new install with laundries A and B registered, launched.</summary>
+        static AppRun Start()
+        {
+            var run = new AppRun();
+            run.Main(() =>
+            {
+                Forms.Init(Android.App.Application.Context, null); // the app's DependencyService needs it
+                LaundriesUtils.SaveLaundries(new[] { A, B }.Select(i => new Laundry
+                {
+                    UID = Shop(i).Uid, Name = Shop(i).Name, HostWS = Shop(i).HostWS, Username = Shop(i).Username, Password = Shop(i).Password,
+                }).ToList());
+            });
+            run.Launch();
+            return run;
+        }
+
+        /// <summary>Push gives the app a new token; waits until it is sent to the laundries.</summary>
+        static string NewToken(AppRun run)
+        {
+            var token = "tok-" + Guid.NewGuid().ToString("N");
+            new DryCleanAppMessagingService().OnNewToken(token);
+            run.WaitFor(() => LaundriesUtils.GetLaundriesList().All(l => l.TokenSent), "the token sent to every laundry");
+            return token;
+        }
+
+        /// <summary>The laundry's shop sends a notification to the device of this token.</summary>
+        static NotificationResult Send(int shop, string token, string subject, NotificationFlag flag = NotificationFlag.Promotions)
+        {
+            return new Client(StandIns.Server.ServiceUri).SendNotification(new NotificationRequest
+            {
+                Endpoint = Shop(shop).HostWS, Username = Shop(shop).Username, Password = Shop(shop).Password, Token = token,
+                LaundryID = Shop(shop).Uid, Subject = subject, Body = "Body of " + subject, Flag = flag,
+            });
+        }
+
+        /// <summary>Opens the notifications list from the menu.</summary>
+        static ListView OpenList(AppRun run)
+        {
+            var menu = run.Find<ListView>().Single();
+            run.Main(() => menu.NotifyRowTapped(menu.ItemsSource.Cast<MainPageFlyoutMenuItem>().ToList().FindIndex(i => i.Title == "Notifications"), null));
+            run.WaitFor(() => run.Top is NotificationsListPage, "the notifications list");
+            return run.Main(() => run.Top.FindByName<ListView>("LswNotifications"));
+        }
+
+        /// <summary>The listed notifications of this test (the server is shared).</summary>
+        static List<Notification> Mine(AppRun run, ListView list, string tag)
+        {
+            return run.Main(() => (list.ItemsSource?.Cast<Notification>() ?? Enumerable.Empty<Notification>()).Where(n => n.Message.EndsWith(tag)).ToList());
+        }
+
+        [Fact]
+        public void NewTokenIsSavedAndRegisteredWithEveryLaundry()
+        {
+            using var run = Start();
+            var token = NewToken(run);
+
+            Assert.Equal(token, run.Preferences.LoadString("FCM_TOKEN"));
+            Assert.Equal(NotificationResult.OK, Send(A, token, "token " + token));
+            Assert.Equal(NotificationResult.OK, Send(B, token, "token " + token));
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void RemovingALaundryAsksFirstThenUnregistersTheDeviceFromIt(bool yes)
+        {
+            using var run = Start();
+            var token = NewToken(run);
+            HostPlatform.AnswerAlert = alert => yes;
+
+            run.Swipe(run.Find<SwipeView>(s => (s.BindingContext as Laundry)?.UID == Shop(B).Uid).Single(), true);
+            run.WaitFor(() => LaundriesUtils.GetLaundriesList().Single(l => l.UID == Shop(B).Uid).TokenSent, "the laundries saved");
+
+            Assert.Equal("Do you want to remove " + Shop(B).Name + "?", HostPlatform.Alerts.Single());
+            Assert.Equal(yes, run.Main(() => LaundriesUtils.GetLaundriesList()).Single(l => l.UID == Shop(B).Uid).Deleted);
+            Assert.Equal(!yes, run.Screen.Contains(Shop(B).Name));
+            Assert.Contains(Shop(A).Name, run.Screen);
+            Assert.Equal(yes ? NotificationResult.TokenNotValid : NotificationResult.OK, Send(B, token, "after removal " + token));
+            Assert.Equal(NotificationResult.OK, Send(A, token, "after removal " + token));
+        }
+
+        [Fact]
+        public void NotificationsListShowsTheLaundriesNotificationsNewestFirstAndOpensOne()
+        {
+            using var run = Start();
+            var token = NewToken(run);
+            var tag = Guid.NewGuid().ToString("N");
+            Assert.Equal(NotificationResult.OK, Send(A, token, "Sale " + tag));
+            Assert.Equal(NotificationResult.OK, Send(B, token, "Ready " + tag, NotificationFlag.GarmentStatus));
+
+            var list = OpenList(run);
+            run.WaitFor(() => Mine(run, list, tag).Count == 2, "both notifications listed");
+            var mine = Mine(run, list, tag);
+            Assert.Equal(new[] { Shop(B).Name, Shop(A).Name }, mine.Select(n => n.LaundryName));
+            Assert.Equal(new[] { "Your items are ready", "Sale " + tag }, mine.Select(n => n.Title));
+            Assert.False(run.Main(() => run.Top.FindByName<StackLayout>("emptyLayout").IsVisible));
+
+            run.Main(() => list.NotifyRowTapped(list.ItemsSource.Cast<object>().ToList().IndexOf(mine[1]), null));
+            run.WaitFor(() => run.Top is NotificationPage, "the notification's page");
+            var screen = run.Screen;
+            foreach (var shown in new[] { Shop(A).Name, mine[1].Date.ToString("g"), "Sale " + tag, "Body of Sale " + tag })
+                Assert.Contains(shown, screen);
+        }
+
+        [Fact]
+        public void SwipingANotificationCancelsItAndTheListReloadsWithoutIt()
+        {
+            using var run = Start();
+            var token = NewToken(run);
+            var tag = Guid.NewGuid().ToString("N");
+            Assert.Equal(NotificationResult.OK, Send(A, token, "First " + tag));
+            Assert.Equal(NotificationResult.OK, Send(B, token, "Second " + tag));
+            var list = OpenList(run);
+            run.WaitFor(() => Mine(run, list, tag).Count == 2, "both notifications listed");
+            var cancelled = Mine(run, list, tag)[0];
+
+            run.Swipe(run.Find<SwipeView>(s => s.BindingContext == cancelled).Single(), true);
+
+            run.WaitFor(() => Mine(run, list, tag).Count == 1, "the list without the cancelled notification");
+            Assert.NotEqual(cancelled.ID, Mine(run, list, tag).Single().ID);
+        }
+
+        [Fact]
+        public void NotificationsListShowsTheEmptyPictureWhenTheLaundriesHaveNone()
+        {
+            using var run = Start();
+            var token = NewToken(run);
+            Assert.Equal(NotificationResult.OK, Send(A, token, "of a removed laundry"));
+            Assert.Equal(NotificationResult.OK, Send(B, token, "of a removed laundry"));
+            // Both laundries removed: their notifications are not the device's any more.
+            run.Main(() => LaundriesUtils.SaveLaundries(LaundriesUtils.GetLaundriesList().Select(l => { l.Deleted = true; return l; }).ToList()));
+
+            OpenList(run);
+            run.WaitFor(() => run.Top.FindByName<StackLayout>("emptyLayout").IsVisible, "the empty picture");
+        }
+
+        [Theory]
+        [InlineData("1", B, "Ready", "Your shirts are ready", typeof(NotificationPage))]
+        [InlineData("0", A, null, null, typeof(WebViewPage))]
+        [InlineData("1", 0, "Ready", "Your shirts are ready", typeof(NotificationsListPage))] // laundry 0 isn't registered
+        [InlineData("1", B, "Ready", null, null)] // a value missing: no app is loaded
+        public void APushMessageIsPostedAndItsTapOpensWhatItsDataNames(string flag, int shop, string title, string body, Type opens)
+        {
+            NotificationManager.Instance.Channels.Clear();
+            using var run = Start();
+            var data = new Dictionary<string, string> { ["key_flag"] = flag, ["key_uidlav"] = Shop(shop).Uid };
+            if (title != null) data["key_title"] = title;
+            if (body != null) data["key_body"] = body;
+            var service = new DryCleanAppMessagingService();
+            service.OnMessageReceived(new RemoteMessage("Earlier", "An earlier message", new Dictionary<string, string> { ["key_flag"] = "0", ["key_uidlav"] = Shop(A).Uid }));
+            service.OnMessageReceived(new RemoteMessage("Push title", "Push body", data));
+
+            var posted = NotificationManager.Instance.Posted[NotificationId];
+            Assert.Equal(("drycleanapp_channel", "Push title", "Push body", Resource.Drawable.siglaspiagg, unchecked((int)0xFF00AFEC), true),
+                (posted.ChannelId, posted.Title, posted.Text, posted.SmallIcon, posted.Color, posted.AutoCancel));
+            var intent = posted.ContentIntent.Intent;
+            Assert.Equal(typeof(MainActivity), intent.ComponentType);
+            Assert.Equal(data.OrderBy(e => e.Key), intent.Extras.KeySet().OrderBy(k => k).Select(k => new KeyValuePair<string, string>(k, intent.Extras.GetString(k))));
+
+            var before = HostPlatform.Current;
+            NotificationManager.Instance.Tap(NotificationId);
+            run.Idle();
+            if (opens == null)
+            {
+                Assert.Same(before, HostPlatform.Current);
+                return;
+            }
+            run.WaitFor(() => run.Top.GetType() == opens, opens.Name);
+            Assert.IsType(opens, run.Top);
+            if (opens == typeof(NotificationPage))
+            {
+                Assert.IsType<NotificationsListPage>(run.Main(() => run.Top.Navigation.NavigationStack[0]));
+                foreach (var shown in new[] { Shop(shop).Name, "Your items are ready", body })
+                    Assert.Contains(shown, run.Screen);
+            }
+        }
+    }
+}
