@@ -20,15 +20,7 @@ namespace DryCleanApp.Tests
             return new Laundry { UID = shop.Uid, Name = shop.Name, HostWS = shop.HostWS, Username = shop.Username, Password = shop.Password, QrCode = string.Empty, Deleted = deleted };
         }
 
-        /// <summary>Registers laundries as the app does (Forms is set up first, as any start of the app does).</summary>
-        static void Seed(AppRun run, params Laundry[] laundries)
-        {
-            run.Main(() =>
-            {
-                Forms.Init(Android.App.Application.Context, null);
-                LaundriesUtils.SaveLaundries(laundries.ToList());
-            });
-        }
+        static void Seed(AppRun run, params Laundry[] laundries) => run.Main(() => LaundriesUtils.SaveLaundries(laundries.ToList()));
 
         static List<Laundry> Tiles(AppRun run) => run.Find<SwipeView>().Select(tile => (Laundry)tile.BindingContext).ToList();
 
