@@ -14,6 +14,7 @@ namespace DryCleanApp.Tests
 {
     using Notification = DryCleanApp.Service.Notification;
 
+    [Collection("App")]
     public class LaundryServiceTests
     {
         private static LaundryRecord Laundry(int i) => StandIns.Server.Laundries[i];

@@ -52,6 +52,12 @@ namespace DryCleanApp.Tests
             return token;
         }
 
+        /// <summary>Changes the registered laundries as the app would have saved them.</summary>
+        static void Change(AppRun run, Action<Laundry> change)
+        {
+            run.Main(() => LaundriesUtils.SaveLaundries(LaundriesUtils.GetLaundriesList().Select(l => { change(l); return l; }).ToList()));
+        }
+
         /// <summary>The laundry's shop sends a notification to the device of this token.</summary>
         static NotificationResult Send(int shop, string token, string subject, NotificationFlag flag = NotificationFlag.Promotions)
         {
@@ -81,6 +87,7 @@ namespace DryCleanApp.Tests
         public void NewTokenIsSavedAndRegisteredWithEveryLaundry()
         {
             using var run = Start();
+            Change(run, l => l.TokenSent = l.UID == Shop(B).Uid); // B had the old token: a new one goes to every laundry
             var token = NewToken(run);
 
             Assert.Equal(token, run.Preferences.LoadString("FCM_TOKEN"));
@@ -157,7 +164,7 @@ namespace DryCleanApp.Tests
             Assert.Equal(NotificationResult.OK, Send(A, token, "of a removed laundry"));
             Assert.Equal(NotificationResult.OK, Send(B, token, "of a removed laundry"));
             // Both laundries removed: their notifications are not the device's any more.
-            run.Main(() => LaundriesUtils.SaveLaundries(LaundriesUtils.GetLaundriesList().Select(l => { l.Deleted = true; return l; }).ToList()));
+            Change(run, l => l.Deleted = true);
 
             OpenList(run);
             run.WaitFor(() => run.Top.FindByName<StackLayout>("emptyLayout").IsVisible, "the empty picture");
