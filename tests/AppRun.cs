@@ -65,12 +65,19 @@ namespace DryCleanApp.Tests
         public void WaitFor(Func<bool> condition, string what)
         {
             var until = DateTime.UtcNow.AddSeconds(15);
-            while (!Main(condition))
+            while (!Main(() => Holds(condition)))
             {
                 if (DateTime.UtcNow > until) throw new TimeoutException("Waited for " + what + "; the screen shows:\n" + Screen);
                 Thread.Sleep(50);
             }
             Idle();
+        }
+
+        /// <summary>A condition on a screen still changing may not be checkable yet: it doesn't hold.</summary>
+        static bool Holds(Func<bool> condition)
+        {
+            try { return condition(); }
+            catch (InvalidOperationException) { return false; }
         }
 
         public string Screen => Main(() => Platform.Describe());

@@ -54,7 +54,7 @@ namespace DryCleanApp.Tests
                 Assert.Contains(alert, HostPlatform.Alerts);
             }
             else
-                run.WaitFor(() => Browser(run).Document?.Contains("Activation failed") == true, "the portal's answer");
+                run.WaitFor(() => run.Top is WebViewPage && Browser(run).Document?.Contains("Activation failed") == true, "the portal's answer");
             Assert.Empty(run.Main(() => LaundriesUtils.GetLaundriesList()));
         }
 
