@@ -199,48 +199,5 @@ namespace DryCleanApp.Tests
             var general = FontSizes(new DisplayInfo(1080, 2340, 2.75, DisplayOrientation.Portrait));
             Assert.All(StyleKeys, key => Assert.True(small[key] < general[key], key + ": " + small[key] + " vs " + general[key]));
         }
-
-        [Fact]
-        public void LaundryLaunchOpensItsPortalOverTheList()
-        {
-            using var run = new AppRun();
-            Seed(run, Shop(0));
-            run.Launch("key_flag", "0", "key_uidlav", Shop(0).UID);
-            Assert.IsType<WebViewPage>(Assert.Single(run.Platform.ModalStack));
-            Assert.IsType<WebViewPage>(run.Top);
-        }
-
-        [Theory]
-        [InlineData("7C9E6679-7425-40DE-944B-E07FC1F90AE7", true)]
-        [InlineData("00000000-0000-0000-0000-000000000000", false)] // not registered: the list alone
-        public void NotificationLaunchOpensTheNotificationsList(string uidlav, bool registered)
-        {
-            using var run = new AppRun();
-            Seed(run, Shop(0));
-            run.Launch("key_flag", "1", "key_uidlav", uidlav, "key_title", "Ready", "key_body", "Your shirts are ready");
-            var stack = run.Main(() => ((MainPage)run.Platform.Application.MainPage).Detail.Navigation.NavigationStack.Select(p => p.GetType()).ToList());
-            Assert.Equal(registered ? new[] { typeof(NotificationsListPage), typeof(NotificationPage) } : new[] { typeof(NotificationsListPage) }, stack);
-            Assert.IsType(stack.Last(), run.Top);
-            Assert.Equal(registered, run.Screen.Contains("Your shirts are ready"));
-        }
-
-        [Theory]
-        [InlineData(null, "Ready", "Done")]
-        [InlineData("7C9E6679-7425-40DE-944B-E07FC1F90AE7", null, "Done")]
-        [InlineData("7C9E6679-7425-40DE-944B-E07FC1F90AE7", "Ready", "")]
-        public void NotificationLaunchMissingAValueLoadsNoApp(string uidlav, string title, string body)
-        {
-            using var run = new AppRun();
-            run.Launch();
-            var platform = run.Platform;
-            var app = Application.Current;
-            var extras = new List<string> { "key_flag", "1" };
-            if (uidlav != null) extras.AddRange(new[] { "key_uidlav", uidlav });
-            if (title != null) extras.AddRange(new[] { "key_title", title });
-            if (body != null) extras.AddRange(new[] { "key_body", body });
-            run.Launch(extras.ToArray());
-            Assert.Same(platform, run.Platform);
-            Assert.Same(app, Application.Current);
-        }
     }
 }

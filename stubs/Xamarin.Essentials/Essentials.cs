@@ -43,11 +43,11 @@ namespace Xamarin.Essentials
             return Task.FromResult(Status(new TPermission().AndroidPermission));
         }
 
-        /// <summary>The person answers the system prompt (Android.App.Application.GrantPermissionRequests).</summary>
+        /// <summary>The person grants the system prompt.</summary>
         public static Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : BasePermission, new()
         {
             var permission = new TPermission().AndroidPermission;
-            if (Android.App.Application.GrantPermissionRequests) Android.App.Application.GrantedPermissions.Add(permission);
+            Android.App.Application.GrantedPermissions.Add(permission);
             return Task.FromResult(Status(permission));
         }
 

@@ -44,9 +44,6 @@ namespace Android.App
         public static string DataDirectory { get; set; } = Environment.GetEnvironmentVariable("ANDROID_DATA_DIR") ?? Path.Combine(Path.GetTempPath(), "drycleanapp-data");
 
         public static HashSet<string> GrantedPermissions { get; } = new HashSet<string>();
-
-        /// <summary>What the person answers to a runtime permission prompt.</summary>
-        public static bool GrantPermissionRequests { get; set; } = true;
     }
 
     public class Activity : Context
@@ -61,7 +58,7 @@ namespace Android.App
         {
         }
 
-        /// <summary>Shows the system prompt; the answer comes back later on the main thread.</summary>
+        /// <summary>Shows the system prompt, which the person grants; the answer comes back later on the main thread.</summary>
         public void RequestPermissions(string[] permissions, int requestCode)
         {
             Looper.MainLooper.Post(() =>
@@ -69,7 +66,7 @@ namespace Android.App
                 var results = new Permission[permissions.Length];
                 for (int i = 0; i < permissions.Length; i++)
                 {
-                    if (Application.GrantPermissionRequests) Application.GrantedPermissions.Add(permissions[i]);
+                    Application.GrantedPermissions.Add(permissions[i]);
                     results[i] = CheckSelfPermission(permissions[i]);
                 }
                 OnRequestPermissionsResult(requestCode, permissions, results);

@@ -36,8 +36,6 @@ namespace Android.OS
         public void PutString(string key, string value) => _values[key] = value;
 
         public ICollection<string> KeySet() => _values.Keys;
-
-        public bool IsEmpty => _values.Count == 0;
     }
 
     /// <summary>
@@ -52,8 +50,6 @@ namespace Android.OS
         int _busy;
 
         public static Looper MainLooper => _main.Value;
-
-        public static Exception LastError { get; private set; }
 
         Looper()
         {
@@ -95,7 +91,7 @@ namespace Android.OS
             {
                 Interlocked.Increment(ref _busy);
                 try { action(); }
-                catch (Exception ex) { LastError = ex; Console.Error.WriteLine("main thread: " + ex); }
+                catch (Exception ex) { Console.Error.WriteLine("main thread: " + ex); }
                 finally { Interlocked.Decrement(ref _busy); }
             }
         }

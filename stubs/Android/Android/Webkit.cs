@@ -101,11 +101,6 @@ namespace Android.Webkit
             Load(_history[_index]);
         }
 
-        public void Reload()
-        {
-            if (_index >= 0) Load(_history[_index]);
-        }
-
         /// <summary>The person taps the link with this text on the page shown.</summary>
         public bool ClickLink(string text)
         {

@@ -17,8 +17,6 @@ namespace Android.Gms.Tasks
 
         public object Result { get; }
 
-        public bool IsSuccessful => Result != null;
-
         /// <summary>The listener is called on the main thread once the task is complete.</summary>
         public Task AddOnCompleteListener(IOnCompleteListener listener)
         {

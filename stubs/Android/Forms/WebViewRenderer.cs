@@ -79,7 +79,6 @@ namespace Xamarin.Forms.Platform.Android
                 e.OldElement.PropertyChanged -= OnElementPropertyChanged;
                 ((IWebViewController)e.OldElement).EvaluateJavaScriptRequested -= OnEvaluateJavaScriptRequested;
                 ((IWebViewController)e.OldElement).GoBackRequested -= OnGoBackRequested;
-                ((IWebViewController)e.OldElement).ReloadRequested -= OnReloadRequested;
             }
             if (e.NewElement != null)
             {
@@ -92,7 +91,6 @@ namespace Xamarin.Forms.Platform.Android
                 e.NewElement.PropertyChanged += OnElementPropertyChanged;
                 ElementController.EvaluateJavaScriptRequested += OnEvaluateJavaScriptRequested;
                 ElementController.GoBackRequested += OnGoBackRequested;
-                ElementController.ReloadRequested += OnReloadRequested;
                 Element.Source?.Load(this);
             }
         }
@@ -133,12 +131,6 @@ namespace Xamarin.Forms.Platform.Android
             if (!Control.CanGoBack()) return;
             _eventState = WebNavigationEvent.Back;
             Control.GoBack();
-        }
-
-        void OnReloadRequested(object sender, System.EventArgs e)
-        {
-            _eventState = WebNavigationEvent.Refresh;
-            Control.Reload();
         }
 
         class FormsWebViewClient : global::Android.Webkit.WebViewClient
