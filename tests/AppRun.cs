@@ -114,6 +114,8 @@ namespace DryCleanApp.Tests
             Idle();
             Thread.Sleep(100);
             Idle();
+            try { Directory.Delete(Android.App.Application.DataDirectory, true); }
+            catch (IOException) { }
         }
     }
 }
