@@ -31,14 +31,10 @@ namespace DryCleanApp.Tests
         static AppRun Start()
         {
             var run = new AppRun();
-            run.Main(() =>
+            run.Main(() => LaundriesUtils.SaveLaundries(new[] { A, B }.Select(i => new Laundry
             {
-                Forms.Init(Android.App.Application.Context, null); // the app's DependencyService needs it
-                LaundriesUtils.SaveLaundries(new[] { A, B }.Select(i => new Laundry
-                {
-                    UID = Shop(i).Uid, Name = Shop(i).Name, HostWS = Shop(i).HostWS, Username = Shop(i).Username, Password = Shop(i).Password,
-                }).ToList());
-            });
+                UID = Shop(i).Uid, Name = Shop(i).Name, HostWS = Shop(i).HostWS, Username = Shop(i).Username, Password = Shop(i).Password,
+            }).ToList()));
             run.Launch();
             return run;
         }
