@@ -75,11 +75,11 @@ namespace DryCleanApp.Tests
         }
 
         [Fact]
-        public void TutorialFromTheMenuShowsItsPagesAndClosesFromCloseOrHome()
+        public void TutorialFromTheMenuShowsItsPagesClosesAndGoesHomeToTheList()
         {
             using var run = new AppRun();
             run.Launch();
-            var list = run.Top;
+            Pick(run, "Notifications");
             Pick(run, "Tutorial");
             Assert.IsType<TutorialPage>(Assert.Single(run.Platform.ModalStack));
             var carousel = run.Find<CarouselView>().Single();
@@ -93,7 +93,7 @@ namespace DryCleanApp.Tests
             }
             Assert.True(run.Find<CheckBox>().Single().IsChecked); // already dismissed at start
             run.Tap(TutorialButton(run, "ic_home_white"));
-            Assert.Same(list, run.Top);
+            var list = Assert.IsType<LoginPage>(run.Top);
 
             Pick(run, "Tutorial");
             run.Tap(TutorialButton(run, "ic_close"));

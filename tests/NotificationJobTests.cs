@@ -64,11 +64,17 @@ namespace DryCleanApp.Tests
             });
         }
 
+        /// <summary>Taps a menu entry.</summary>
+        static void Pick(AppRun run, string title)
+        {
+            var menu = run.Find<ListView>(l => l.Parent is MainPageFlyout).Single();
+            run.Main(() => menu.NotifyRowTapped(menu.ItemsSource.Cast<MainPageFlyoutMenuItem>().ToList().FindIndex(i => i.Title == title), null));
+        }
+
         /// <summary>Opens the notifications list from the menu.</summary>
         static ListView OpenList(AppRun run)
         {
-            var menu = run.Find<ListView>().Single();
-            run.Main(() => menu.NotifyRowTapped(menu.ItemsSource.Cast<MainPageFlyoutMenuItem>().ToList().FindIndex(i => i.Title == "Notifications"), null));
+            Pick(run, "Notifications");
             run.WaitFor(() => run.Top is NotificationsListPage, "the notifications list");
             return run.Main(() => run.Top.FindByName<ListView>("LswNotifications"));
         }
@@ -162,8 +168,16 @@ namespace DryCleanApp.Tests
             // Both laundries removed: their notifications are not the device's any more.
             Change(run, l => l.Deleted = true);
 
-            OpenList(run);
-            run.WaitFor(() => run.Top.FindByName<StackLayout>("emptyLayout").IsVisible, "the empty picture");
+            var list = OpenList(run);
+            var empty = run.Main(() => run.Top.FindByName<StackLayout>("emptyLayout"));
+            run.WaitFor(() => empty.IsVisible, "the empty picture");
+
+            // A reload that finds notifications hides it again.
+            Change(run, l => l.Deleted = l.UID != Shop(A).Uid);
+            Pick(run, "Tutorial");
+            run.Idle();
+            run.Tap(run.Find<Button>(b => b.ImageSource is FileImageSource f && f.File == "ic_close").Single());
+            run.WaitFor(() => !empty.IsVisible && Mine(run, list, "of a removed laundry").Count > 0, "the list without the empty picture");
         }
 
         [Theory]

@@ -54,8 +54,18 @@ namespace DryCleanApp.Tests
                 Assert.Contains(alert, HostPlatform.Alerts);
             }
             else
+            {
                 run.WaitFor(() => run.Top is WebViewPage && Browser(run).Document?.Contains("Activation failed") == true, "the portal's answer");
+                Back<BeforeScanPage>(run);
+            }
             Assert.Empty(run.Main(() => LaundriesUtils.GetLaundriesList()));
+        }
+
+        /// <summary>Android's back key leaves the shown portal page for the page under it.</summary>
+        static void Back<T>(AppRun run)
+        {
+            Assert.True(run.Main(() => run.Platform.SendBackButtonPressed()));
+            run.WaitFor(() => run.Top is T, typeof(T).Name);
         }
 
         static AppRun WithLaundries(string password = null)
@@ -96,6 +106,7 @@ namespace DryCleanApp.Tests
             Assert.True(back.HeightRequest > 0);
             run.Tap(back);
             run.WaitFor(() => web.Url.Contains("Laundry.aspx") && !back.IsVisible, "the laundry's page again");
+            Back<LoginPage>(run);
         }
 
         [Fact]

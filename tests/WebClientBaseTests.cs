@@ -118,13 +118,15 @@ namespace DryCleanApp.Tests
         }
 
         [Fact]
-        public void SendRequestToClosedPortReturnsNull()
+        public void SendRequestToClosedPortThrowsTheConnectionError()
         {
             var client = new TestClient(_port, WebClientDataType.Json, false);
 
-            Assert.Null(client.Send(new NotificationRequest()));
+            Assert.Throws<WebException>(() => client.Send(new NotificationRequest()));
             Assert.Equal(2, client.Messages.Count);
             Assert.StartsWith("Sending: ", client.Messages[1]);
+            Assert.Throws<WebException>(() => client.Call(new NotificationRequest()));
+            Assert.Throws<NotImplementedException>(() => new TestClient(_port, WebClientDataType.DataContract, false).Send(new NotificationRequest()));
         }
     }
 }

@@ -85,10 +85,7 @@ namespace DryCleanApp
                         // Uncover after last notifications list has been updated
                         loadingLayout.IsVisible = false;
                         loadingIndicator.IsRunning = false;
-                        if (notifications == 0)
-                        {
-                            emptyLayout.IsVisible = true;
-                        }
+                        emptyLayout.IsVisible = notifications == 0;
                     });
             });
         }

@@ -14,13 +14,27 @@ namespace DryCleanApp
         }
 
         /// <summary>
-        /// Shared by each page's close icon and home button.
+        /// Each page's close icon.
         /// </summary>
         private void Button_Clicked(object sender, System.EventArgs e)
         {
             try
             {
                 Navigation.PopModalAsync();
+            }
+            catch { } // catch if no page can pop
+        }
+
+        /// <summary>
+        /// The last page's home button: closes the tutorial, then has MainPage show the laundry
+        /// list. "Home" is sent once the tutorial is closed, as MainPage listens only while shown.
+        /// </summary>
+        private async void HomeButton_Clicked(object sender, System.EventArgs e)
+        {
+            try
+            {
+                await Navigation.PopModalAsync();
+                MessagingCenter.Send(this, "Home");
             }
             catch { } // catch if no page can pop
         }

@@ -1,7 +1,8 @@
 // Stand-in for the Xamarin.Forms Android platform: it shows the application's pages as a device
 // does. Pages get Appearing/Disappearing when the main page is set, a navigation page pushes or
 // pops, a modal page is pushed or popped, and the flyout's detail changes; each shown element
-// gets the renderer registered for it; alerts are answered as a person would.
+// gets the renderer registered for it; alerts are answered as a person would; Android's back key
+// goes to the shown page, which pops itself when it is a modal page and doesn't handle it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -210,6 +211,14 @@ namespace Xamarin.Forms.Platform.Android
                 }
             }
             return text.ToString();
+        }
+
+        /// <summary>The person presses Android's back key: the top modal page, else the main page, gets
+        /// it; false when nothing handled it (the activity would then close).</summary>
+        public bool SendBackButtonPressed()
+        {
+            var page = _modals.Count > 0 ? _modals[_modals.Count - 1] : Application.MainPage;
+            return page?.SendBackButtonPressed() ?? false;
         }
 
         #region INavigation: the modal pages of the application

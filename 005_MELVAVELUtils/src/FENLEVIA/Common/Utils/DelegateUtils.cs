@@ -4,7 +4,8 @@ using FENLEVIA.Common.Logs;
 namespace FENLEVIA.Common.Utils
 {
     /// <summary>
-    /// Invokes a handler that may be absent or may fail without interrupting the caller.
+    /// Invokes a handler that may be absent or may fail without interrupting the caller. An action
+    /// may be absent too, but its exception reaches the caller.
     /// </summary>
     public static class DelegateUtils
     {
@@ -25,7 +26,7 @@ namespace FENLEVIA.Common.Utils
 
         public static void SafeInvoke<T>(Action<T> action, T argument)
         {
-            SafeInvoke(() => action?.Invoke(argument));
+            action?.Invoke(argument);
         }
 
         private static void SafeInvoke(Action action)
