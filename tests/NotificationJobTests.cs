@@ -4,7 +4,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Threading.Tasks;
 using Android.App;
 using DryCleanApp.Droid;
 using DryCleanApp.Service;
@@ -28,24 +31,24 @@ namespace DryCleanApp.Tests
         static int NotificationId => (int)typeof(MainActivity).GetField("NOTIFICATION_ID", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         /// <summary>A new install with laundries A and B registered, launched.</summary>
-        static AppRun Start()
+        static AppRun Start(string serviceUrl = null)
         {
             var run = new AppRun();
+            if (serviceUrl != null) run.Preferences.SaveString("SERVICE_URL", serviceUrl);
             run.Main(() => LaundriesUtils.SaveLaundries(new[] { A, B }.Select(i => new Laundry
             {
                 UID = Shop(i).Uid, Name = Shop(i).Name, HostWS = Shop(i).HostWS, Username = Shop(i).Username, Password = Shop(i).Password,
+                TokenSent = i == B, // B had an earlier token
             }).ToList()));
             run.Launch();
             return run;
         }
 
-        /// <summary>Push gives the app a new token; waits until it is sent to the laundries.</summary>
+        /// <summary>The push service gave the new install its token at the start; waits until it is sent to the laundries.</summary>
         static string NewToken(AppRun run)
         {
-            var token = "tok-" + Guid.NewGuid().ToString("N");
-            new DryCleanAppMessagingService().OnNewToken(token);
             run.WaitFor(() => LaundriesUtils.GetLaundriesList().All(l => l.TokenSent), "the token sent to every laundry");
-            return token;
+            return run.Preferences.LoadString("FCM_TOKEN");
         }
 
         /// <summary>Changes the registered laundries as the app would have saved them.</summary>
@@ -89,12 +92,34 @@ namespace DryCleanApp.Tests
         public void NewTokenIsSavedAndRegisteredWithEveryLaundry()
         {
             using var run = Start();
-            Change(run, l => l.TokenSent = l.UID == Shop(B).Uid); // B had the old token: a new one goes to every laundry
             var token = NewToken(run);
 
-            Assert.Equal(token, run.Preferences.LoadString("FCM_TOKEN"));
+            Assert.Equal(FirebaseMessaging.Instance.GetToken().Result, token);
             Assert.Equal(NotificationResult.OK, Send(A, token, "token " + token));
             Assert.Equal(NotificationResult.OK, Send(B, token, "token " + token));
+        }
+
+        [Fact]
+        public void ASendKeepsTheLaundriesChangedWhileItRan()
+        {
+            // The service answers the token's send only once the laundries have changed.
+            var relay = new TcpListener(IPAddress.Loopback, 0);
+            relay.Start();
+            var accepted = relay.AcceptTcpClientAsync();
+            using (var run = Start($"https://127.0.0.1:{((IPEndPoint)relay.LocalEndpoint).Port}{LaundryServerHost.ServicePath}"))
+            {
+                Assert.True(accepted.Wait(15000), "the send under way");
+                Change(run, l => l.QrCode = Shop(A).CustomerCode);
+                run.Main(() => LaundriesUtils.SaveLaundries(LaundriesUtils.GetLaundriesList().Append(new Laundry { UID = Shop(0).Uid, Name = Shop(0).Name }).ToList()));
+                using var app = accepted.Result;
+                using var service = new TcpClient("127.0.0.1", StandIns.Server.Port);
+                _ = Task.WhenAny(app.GetStream().CopyToAsync(service.GetStream()), service.GetStream().CopyToAsync(app.GetStream()));
+
+                run.WaitFor(() => LaundriesUtils.GetLaundriesList()[0].TokenSent, "the send done");
+                var laundries = run.Main(() => LaundriesUtils.GetLaundriesList());
+                Assert.Equal((Shop(A).CustomerCode, Shop(0).Uid, false), (laundries[0].QrCode, laundries[2].UID, laundries[2].TokenSent));
+            }
+            relay.Stop();
         }
 
         [Theory]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using DryCleanApp.Service;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -25,7 +26,7 @@ namespace DryCleanApp.Tests
         }
 
         [Fact]
-        public void ScanningALaundrysCodeAddsIt()
+        public void ScanningALaundrysCodeAddsItAndRegistersTheDeviceWithIt()
         {
             using var run = new AppRun();
             run.Launch();
@@ -37,6 +38,13 @@ namespace DryCleanApp.Tests
             run.WaitFor(() => run.Top is LoginPage && run.Screen.Contains(Shop(0).Name), "the new laundry in the list");
             var saved = run.Main(() => LaundriesUtils.GetLaundriesList()).Single();
             Assert.Equal((Shop(0).Uid, Shop(0).HostWS, Shop(0).Username, Shop(0).Password), (saved.UID, saved.HostWS, saved.Username, saved.Password));
+
+            run.WaitFor(() => LaundriesUtils.GetLaundriesList().Single().TokenSent, "the push token sent to it");
+            Assert.Equal(NotificationResult.OK, new Client(StandIns.Server.ServiceUri).SendNotification(new NotificationRequest
+            {
+                Endpoint = Shop(0).HostWS, Username = Shop(0).Username, Password = Shop(0).Password, LaundryID = Shop(0).Uid,
+                Token = run.Preferences.LoadString("FCM_TOKEN"), Subject = "Welcome",
+            }));
         }
 
         [Theory]

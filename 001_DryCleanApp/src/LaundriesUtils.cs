@@ -67,13 +67,16 @@ namespace DryCleanApp
         /// <summary>
         /// Registers the push token with each laundry that needs it: all of them for a new token
         /// (newToken), otherwise those it was not sent to yet. A deleted laundry gets an empty
-        /// token, which removes this device from it. The laundries are saved with what was sent.
+        /// token, which removes this device from it. Only what was sent is saved, onto the
+        /// laundries as they are stored once the sends are done, so changes made meanwhile stay.
         /// </summary>
         public static void SendNotificationToken(List<Laundry> laundries, string token, bool newToken)
         {
             var client = CreateClient();
+            var sent = new List<Laundry>();
             foreach (var laundry in laundries.Where(l => newToken || !l.TokenSent))
             {
+                sent.Add(laundry);
                 if (StringUtils.IsNullOrEmpty(token) && !laundry.Deleted) continue;
                 try
                 {
@@ -94,7 +97,15 @@ namespace DryCleanApp
                     laundry.TokenSent = false;
                 }
             }
-            SaveLaundries(laundries);
+            lock (_lock)
+            {
+                var stored = GetLaundriesList();
+                foreach (var laundry in sent)
+                {
+                    stored.Where(l => l.UID == laundry.UID && l.Deleted == laundry.Deleted).ToList().ForEach(l => l.TokenSent = laundry.TokenSent);
+                }
+                SaveLaundries(stored);
+            }
         }
 
         /// <summary>

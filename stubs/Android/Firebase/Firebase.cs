@@ -1,7 +1,12 @@
 // Stand-in for the push service (Firebase messaging and Play-services tasks): the token task
-// completes with this device's token, and a run builds the RemoteMessage a push delivers.
+// completes with this install's token, kept in its data folder; a new token is handed to the app's
+// messaging service, and a run builds the RemoteMessage a push delivers.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Android.App;
 using Android.OS;
 
 namespace Android.Gms.Tasks
@@ -32,10 +37,36 @@ namespace Firebase.Messaging
     {
         public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
 
-        /// <summary>The registration token of this app install, made on first use.</summary>
-        public string Token { get; } = Guid.NewGuid().ToString("N");
+        /// <summary>The registration token of this app install, made on first use and kept in its
+        /// data folder. A new one is handed to the app's messaging service on the main thread.</summary>
+        public Android.Gms.Tasks.Task GetToken()
+        {
+            var path = Path.Combine(Application.DataDirectory, "fcm_token");
+            if (!File.Exists(path))
+            {
+                var token = Guid.NewGuid().ToString("N");
+                Directory.CreateDirectory(Application.DataDirectory);
+                File.WriteAllText(path, token);
+                Looper.MainLooper.Post(() => AppService().OnNewToken(token));
+            }
+            return new Android.Gms.Tasks.Task(File.ReadAllText(path));
+        }
 
-        public Android.Gms.Tasks.Task GetToken() => new Android.Gms.Tasks.Task(Token);
+        /// <summary>The app's messaging service: the one whose intent filter takes the push
+        /// service's messaging event.</summary>
+        public static FirebaseMessagingService AppService()
+        {
+            var type = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(Types)
+                .Single(t => typeof(FirebaseMessagingService).IsAssignableFrom(t)
+                    && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains("com.google.firebase.MESSAGING_EVENT")));
+            return (FirebaseMessagingService)Activator.CreateInstance(type);
+        }
+
+        static IEnumerable<Type> Types(Assembly assembly)
+        {
+            try { return assembly.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); }
+        }
     }
 
     public class FirebaseMessagingService : Android.App.Service
