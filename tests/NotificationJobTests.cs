@@ -105,13 +105,12 @@ namespace DryCleanApp.Tests
             // The service answers the token's send only once the laundries have changed.
             var relay = new TcpListener(IPAddress.Loopback, 0);
             relay.Start();
-            var accepted = relay.AcceptTcpClientAsync();
             using (var run = Start($"https://127.0.0.1:{((IPEndPoint)relay.LocalEndpoint).Port}{LaundryServerHost.ServicePath}"))
             {
-                Assert.True(accepted.Wait(15000), "the send under way");
+                run.WaitFor(() => relay.Pending(), "the send under way");
                 Change(run, l => l.QrCode = Shop(A).CustomerCode);
                 run.Main(() => LaundriesUtils.SaveLaundries(LaundriesUtils.GetLaundriesList().Append(new Laundry { UID = Shop(0).Uid, Name = Shop(0).Name }).ToList()));
-                using var app = accepted.Result;
+                using var app = relay.AcceptTcpClient();
                 using var service = new TcpClient("127.0.0.1", StandIns.Server.Port);
                 _ = Task.WhenAny(app.GetStream().CopyToAsync(service.GetStream()), service.GetStream().CopyToAsync(app.GetStream()));
 

@@ -76,8 +76,8 @@ namespace DryCleanApp
             var sent = new List<Laundry>();
             foreach (var laundry in laundries.Where(l => newToken || !l.TokenSent))
             {
-                sent.Add(laundry);
                 if (StringUtils.IsNullOrEmpty(token) && !laundry.Deleted) continue;
+                sent.Add(laundry);
                 try
                 {
                     var response = client.UpdateDeviceInfo(new DeviceInfoRequest
