@@ -91,6 +91,17 @@ namespace DryCleanApp.Tests
                 .SelectMany(p => HostPlatform.Elements(p)).OfType<T>().Where(e => match == null || match(e)).ToList());
         }
 
+        /// <summary>The flyout's menu.</summary>
+        public ListView Menu => Find<ListView>(list => list.Parent is MainPageFlyout).Single();
+
+        /// <summary>Taps a menu entry, as a person does in the flyout.</summary>
+        public void Pick(string title)
+        {
+            var menu = Menu;
+            Main(() => menu.NotifyRowTapped(menu.ItemsSource.Cast<MainPageFlyoutMenuItem>().ToList().FindIndex(item => item.Title == title), null));
+            Idle();
+        }
+
         /// <summary>Taps a button, or a view through its tap gesture.</summary>
         public void Tap(Element element)
         {

@@ -24,19 +24,9 @@ namespace DryCleanApp.Tests
 
         static List<Laundry> Tiles(AppRun run) => run.Find<SwipeView>().Select(tile => (Laundry)tile.BindingContext).ToList();
 
-        static ListView Menu(AppRun run) => run.Find<ListView>(list => list.Parent is MainPageFlyout).Single();
-
         static Button TutorialButton(AppRun run, string image)
         {
             return run.Find<Button>(b => b.ImageSource is FileImageSource f && f.File == image).SingleOrDefault();
-        }
-
-        /// <summary>Taps a menu entry, as a person does in the flyout.</summary>
-        static void Pick(AppRun run, string title)
-        {
-            var menu = Menu(run);
-            run.Main(() => menu.NotifyRowTapped(menu.ItemsSource.Cast<MainPageFlyoutMenuItem>().ToList().FindIndex(item => item.Title == title), null));
-            run.Idle();
         }
 
         [Fact]
@@ -70,7 +60,7 @@ namespace DryCleanApp.Tests
             run.Launch(extras);
             Assert.IsType<LoginPage>(run.Top);
             Assert.Empty(run.Platform.ModalStack);
-            Assert.Equal(new[] { "Home", "Notifications", "Tutorial" }, run.Main(() => HostPlatform.Elements(Menu(run)).OfType<Label>().Select(l => l.Text).ToList()));
+            Assert.Equal(new[] { "Home", "Notifications", "Tutorial" }, run.Main(() => HostPlatform.Elements(run.Menu).OfType<Label>().Select(l => l.Text).ToList()));
             Assert.Equal("add_laundry", Assert.Single(Tiles(run)).Image);
         }
 
@@ -79,8 +69,8 @@ namespace DryCleanApp.Tests
         {
             using var run = new AppRun();
             run.Launch();
-            Pick(run, "Notifications");
-            Pick(run, "Tutorial");
+            run.Pick("Notifications");
+            run.Pick("Tutorial");
             Assert.IsType<TutorialPage>(Assert.Single(run.Platform.ModalStack));
             var carousel = run.Find<CarouselView>().Single();
             var texts = new[] { "Welcome", "Tap the + tile and scan", "Swipe a laundry's tile", "Tap a laundry to open its page", "You are ready to start!" };
@@ -95,7 +85,7 @@ namespace DryCleanApp.Tests
             run.Tap(TutorialButton(run, "ic_home_white"));
             var list = Assert.IsType<LoginPage>(run.Top);
 
-            Pick(run, "Tutorial");
+            run.Pick("Tutorial");
             run.Tap(TutorialButton(run, "ic_close"));
             Assert.Same(list, run.Top);
             Assert.Empty(run.Platform.ModalStack);
@@ -108,13 +98,13 @@ namespace DryCleanApp.Tests
             run.Launch();
             var main = (MainPage)run.Platform.Application.MainPage;
             run.Main(() => main.IsPresented = true);
-            Pick(run, "Notifications");
+            run.Pick("Notifications");
             Assert.IsType<NotificationsListPage>(run.Top);
             Assert.Same(run.Top, run.Main(() => ((NavigationPage)main.Detail).RootPage));
             Assert.False(run.Main(() => main.IsPresented));
-            Assert.Null(run.Main(() => Menu(run).SelectedItem));
+            Assert.Null(run.Main(() => run.Menu.SelectedItem));
 
-            Pick(run, "Home");
+            run.Pick("Home");
             Assert.IsType<LoginPage>(run.Top);
         }
 
@@ -127,7 +117,7 @@ namespace DryCleanApp.Tests
             Assert.Equal(new[] { Shop(0).Name, "" }, Tiles(run).Select(l => l.Name));
             Assert.Equal("add_laundry", Tiles(run).Last().Image);
 
-            Pick(run, "Tutorial");
+            run.Pick("Tutorial");
             Seed(run, Shop(0), Shop(2, deleted: true), Shop(1));
             run.Tap(TutorialButton(run, "ic_close"));
             Assert.Equal(new[] { Shop(0).Name, Shop(1).Name, "" }, Tiles(run).Select(l => l.Name));

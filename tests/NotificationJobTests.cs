@@ -67,17 +67,10 @@ namespace DryCleanApp.Tests
             });
         }
 
-        /// <summary>Taps a menu entry.</summary>
-        static void Pick(AppRun run, string title)
-        {
-            var menu = run.Find<ListView>(l => l.Parent is MainPageFlyout).Single();
-            run.Main(() => menu.NotifyRowTapped(menu.ItemsSource.Cast<MainPageFlyoutMenuItem>().ToList().FindIndex(i => i.Title == title), null));
-        }
-
         /// <summary>Opens the notifications list from the menu.</summary>
         static ListView OpenList(AppRun run)
         {
-            Pick(run, "Notifications");
+            run.Pick("Notifications");
             run.WaitFor(() => run.Top is NotificationsListPage, "the notifications list");
             return run.Main(() => run.Top.FindByName<ListView>("LswNotifications"));
         }
@@ -198,8 +191,7 @@ namespace DryCleanApp.Tests
 
             // A reload that finds notifications hides it again.
             Change(run, l => l.Deleted = l.UID != Shop(A).Uid);
-            Pick(run, "Tutorial");
-            run.Idle();
+            run.Pick("Tutorial");
             run.Tap(run.Find<Button>(b => b.ImageSource is FileImageSource f && f.File == "ic_close").Single());
             run.WaitFor(() => !empty.IsVisible && Mine(run, list, "of a removed laundry").Count > 0, "the list without the empty picture");
         }
