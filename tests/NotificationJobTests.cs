@@ -155,6 +155,13 @@ namespace DryCleanApp.Tests
             var screen = run.Screen;
             foreach (var shown in new[] { Shop(A).Name, mine[1].Date.ToString("g"), "Sale " + tag, "Body of Sale " + tag })
                 Assert.Contains(shown, screen);
+
+            // The notifications write and read as XML.
+            var xml = new System.Xml.Serialization.XmlSerializer(typeof(Notifications));
+            var text = new System.IO.StringWriter();
+            xml.Serialize(text, new Notifications { Notification = mine.ToArray() });
+            var read = ((Notifications)xml.Deserialize(new System.IO.StringReader(text.ToString()))).Notification;
+            Assert.Equal(mine.Select(n => (n.ID, n.LaundryName, n.Message, n.Date)), read.Select(n => (n.ID, n.LaundryName, n.Message, n.Date)));
         }
 
         [Fact]
@@ -198,9 +205,9 @@ namespace DryCleanApp.Tests
 
         [Theory]
         [InlineData("1", B, "Ready", "Your shirts are ready", typeof(NotificationPage))]
-        [InlineData("0", A, null, null, typeof(WebViewPage))]
+        [InlineData("0", A, null, null, typeof(WebViewPage))] // A's password has a '+'
         [InlineData("1", 0, "Ready", "Your shirts are ready", typeof(NotificationsListPage))] // laundry 0 isn't registered
-        [InlineData("1", B, "Ready", null, null)] // a value missing: no app is loaded
+        [InlineData("1", B, "Ready", null, typeof(WebViewPage))] // a value missing: the laundry opens
         public void APushMessageIsPostedAndItsTapOpensWhatItsDataNames(string flag, int shop, string title, string body, Type opens)
         {
             NotificationManager.Instance.Channels.Clear();
@@ -219,16 +226,12 @@ namespace DryCleanApp.Tests
             Assert.Equal(typeof(MainActivity), intent.ComponentType);
             Assert.Equal(data.OrderBy(e => e.Key), intent.Extras.KeySet().OrderBy(k => k).Select(k => new KeyValuePair<string, string>(k, intent.Extras.GetString(k))));
 
-            var before = HostPlatform.Current;
             NotificationManager.Instance.Tap(NotificationId);
             run.Idle();
-            if (opens == null)
-            {
-                Assert.Same(before, HostPlatform.Current);
-                return;
-            }
             run.WaitFor(() => run.Top.GetType() == opens, opens.Name);
             Assert.IsType(opens, run.Top);
+            if (opens == typeof(WebViewPage)) // the portal took the login: the page saved the laundry's code
+                run.WaitFor(() => LaundriesUtils.GetLaundriesList().Single(l => l.UID == Shop(shop).Uid).QrCode == Shop(shop).CustomerCode, "the laundry's page");
             if (opens == typeof(NotificationPage))
             {
                 Assert.IsType<NotificationsListPage>(run.Main(() => run.Top.Navigation.NavigationStack[0]));

@@ -73,7 +73,7 @@ namespace DryCleanApp
                 var culture = System.Globalization.CultureInfo.CurrentCulture;
                 var language = culture.TwoLetterISOLanguageName;
 
-                var url = $"https://laundry-portal.example/Laundry.aspx?uidlav={laundry.UID}&hostws={laundry.HostWS}&login=1&usr={laundry.Username}&pwd={laundry.Password}&rand={randomNumber}&lng={language}&redirect=ritira";
+                var url = $"https://laundry-portal.example/Laundry.aspx?uidlav={laundry.UID}&hostws={laundry.HostWS}&login=1&usr={Uri.EscapeDataString(laundry.Username)}&pwd={Uri.EscapeDataString(laundry.Password)}&rand={randomNumber}&lng={language}&redirect=ritira";
 
                 var laundryPage = new WebViewPage(url, "");
 

@@ -71,6 +71,7 @@ namespace DryCleanApp
             }
         }
 
+        [XmlIgnore]
         public Command CancelNotification { get; set; }
 
         public Notification() { }

@@ -53,9 +53,7 @@ namespace DryCleanApp
                 {
                     if (alert)
                     {
-                        DisplayAlert(string.Empty, message, "OK");
-
-                        this.BackToHome();
+                        DisplayAlert(string.Empty, message, "OK").ContinueWith(answered => BackToHome(false, message));
                     }
                     else
                     {

@@ -41,7 +41,7 @@ namespace DryCleanApp
             wVMain.IsVisible = true;
             int rnd = new Random().Next(100000000) + 65;
             string cultureCode = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
-            string url = $"https://laundry-portal.example/Attivazione.aspx?attivazione=2&qr={_contents}&rand={rnd}&lng={cultureCode}";
+            string url = $"https://laundry-portal.example/Attivazione.aspx?attivazione=2&qr={Uri.EscapeDataString(_contents)}&rand={rnd}&lng={cultureCode}";
             wVMain.Source = url;
         }
 
@@ -388,7 +388,7 @@ namespace DryCleanApp
                             {
                                 int rnd = new Random().Next(1000) + 1;
                                 string cultureCode = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
-                                string url = $"https://laundry-portal.example/Laundry.aspx?uidlav={laundry.UID}&hostws={laundry.HostWS}&login=1&usr={laundry.Username}&pwd={laundry.Password}&rand={rnd}&lng={cultureCode}&redirect=ritira";
+                                string url = $"https://laundry-portal.example/Laundry.aspx?uidlav={laundry.UID}&hostws={laundry.HostWS}&login=1&usr={Uri.EscapeDataString(laundry.Username)}&pwd={Uri.EscapeDataString(laundry.Password)}&rand={rnd}&lng={cultureCode}&redirect=ritira";
                                 _url = url;
                                 wVMain.Source = url;
                             }

@@ -77,10 +77,10 @@ namespace DryCleanApp.Droid
 					string title = extras.ContainsKey("key_title") ? (string)extras.Get("key_title") : string.Empty;
 					string body = extras.ContainsKey("key_body") ? (string)extras.Get("key_body") : string.Empty;
 
-					// With flag "1" and any of the three values missing, OnCreate returns before
-					// LoadApplication and no Forms app is loaded.
-					if (StringUtils.IsNullOrEmpty(uidlav) || StringUtils.IsNullOrEmpty(title) || StringUtils.IsNullOrEmpty(body)) return;
-					LoadApplication(new App(uidlav, title, body, 1.ToString()));
+					// With flag "1" and any of the three values missing, the app starts as for flag "0":
+					// it opens the laundry, if there is one.
+					if (StringUtils.IsNullOrEmpty(uidlav) || StringUtils.IsNullOrEmpty(title) || StringUtils.IsNullOrEmpty(body)) LoadApplication(new App(uidlav ?? string.Empty, string.Empty, string.Empty, 0.ToString()));
+					else LoadApplication(new App(uidlav, title, body, 1.ToString()));
 				}
 				else
 				{

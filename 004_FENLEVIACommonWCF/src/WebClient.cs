@@ -296,10 +296,11 @@ namespace FENLEVIA.Common.WCF
         }
 
         /// <summary>
-        /// Does nothing by default; it does not close or abort the underlying ClientBase.
+        /// Closes the underlying ClientBase, as its own Dispose does.
         /// </summary>
         public virtual void Dispose()
         {
+            Close();
         }
     }
 

@@ -127,6 +127,7 @@ namespace Android.App
     public enum PendingIntentFlags
     {
         Immutable = 0x4000000,
+        UpdateCurrent = 0x8000000,
         OneShot = 0x40000000,
     }
 
@@ -194,23 +195,44 @@ namespace Android.App
         }
     }
 
+    /// <summary>
+    /// As on Android, a pending intent is kept by the system: asking again with the same request
+    /// code and activity gives the one kept, with its first extras unless UpdateCurrent is set;
+    /// a OneShot one is dropped once sent.
+    /// </summary>
     public class PendingIntent
     {
-        PendingIntent(Intent intent, PendingIntentFlags flags)
+        static readonly Dictionary<(int, Type), PendingIntent> Kept = new Dictionary<(int, Type), PendingIntent>();
+
+        readonly (int, Type) _key;
+
+        PendingIntent((int, Type) key, Intent intent, PendingIntentFlags flags)
         {
+            _key = key;
             Intent = intent;
             Flags = flags;
         }
 
-        public Intent Intent { get; }
+        public Intent Intent { get; private set; }
 
         public PendingIntentFlags Flags { get; }
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent(intent, flags);
+            var key = (requestCode, intent.ComponentType);
+            lock (Kept)
+            {
+                if (!Kept.TryGetValue(key, out var kept)) return Kept[key] = new PendingIntent(key, intent, flags);
+                if (flags.HasFlag(PendingIntentFlags.UpdateCurrent)) kept.Intent = intent;
+                return kept;
+            }
         }
 
-        public Activity Send() => new Instrumentation().StartActivitySync(Intent);
+        public Activity Send()
+        {
+            if (Flags.HasFlag(PendingIntentFlags.OneShot))
+                lock (Kept) Kept.Remove(_key);
+            return new Instrumentation().StartActivitySync(Intent);
+        }
     }
 }
