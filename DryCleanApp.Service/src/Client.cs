@@ -38,11 +38,11 @@ namespace DryCleanApp.Service
 
         private static BasicHttpBinding Binding()
         {
-            BasicHttpBinding workerResult = new BasicHttpBinding();
+            BasicHttpBinding binding = new BasicHttpBinding();
             // Transport security carries SOAP over TLS, so the endpoint Uri must use https; WCF
             // rejects an http address for this mode.
-            workerResult.Security.Mode = BasicHttpSecurityMode.Transport;
-            return workerResult;
+            binding.Security.Mode = BasicHttpSecurityMode.Transport;
+            return binding;
         }
 
         /// <summary>
@@ -109,8 +109,7 @@ namespace DryCleanApp.Service
                 {
                     throw new Exception("Request not completed");
                 }
-                Response result = (Response)EndInvoke("UpdateDeviceInfo", parameters, asyncResult);
-                return result;
+                return (Response)EndInvoke("UpdateDeviceInfo", parameters, asyncResult);
             }
 
             public Notifications GetNotifications(NotificationRequest request)
@@ -122,8 +121,7 @@ namespace DryCleanApp.Service
                 {
                     throw new Exception("Request not completed");
                 }
-                Notifications result = (Notifications)EndInvoke("GetNotifications", parameters, asyncResult);
-                return result;
+                return (Notifications)EndInvoke("GetNotifications", parameters, asyncResult);
             }
             public CancelNotificationResult CancelNotification(Notification request)
             {
@@ -134,8 +132,7 @@ namespace DryCleanApp.Service
                 {
                     throw new Exception("Request not completed");
                 }
-                CancelNotificationResult result = (CancelNotificationResult)EndInvoke("CancelNotification", parameters, asyncResult);
-                return result;
+                return (CancelNotificationResult)EndInvoke("CancelNotification", parameters, asyncResult);
             }
             #endregion Metodi di chiamata ai servizi
         }

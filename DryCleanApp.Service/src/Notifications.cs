@@ -14,8 +14,7 @@ namespace DryCleanApp.Service
         public Notification[]  Notification { get; set; }
         public override string ToString()
         {
-            string xml = this.DataContractToString();
-            return xml;
+            return this.DataContractToString();
         }
     }
 }

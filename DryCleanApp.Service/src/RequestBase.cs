@@ -21,8 +21,7 @@ namespace DryCleanApp.Service
 
         public override string ToString()
         {
-            string xml = this.DataContractToString();
-            return xml;
+            return this.DataContractToString();
         }
     }
 }

@@ -20,8 +20,7 @@ namespace FENLEVIA.Common.WCF
 
                 using (var reader = new StreamReader(memoryStream))
                 {
-                    var jsonString = reader.ReadToEnd();
-                    return jsonString;
+                    return reader.ReadToEnd();
                 }
             }
         }
@@ -48,8 +47,7 @@ namespace FENLEVIA.Common.WCF
         public static T DeserializeFromJsonStream<T>(this Stream stream)
         {
             var deserializer = new DataContractJsonSerializer(typeof(T));
-            var anItem = (T)deserializer.ReadObject(stream);
-            return anItem;
+            return (T)deserializer.ReadObject(stream);
         }
     }
 }

@@ -135,9 +135,9 @@ namespace FENLEVIA.Common.WCF
                         System.ServiceModel.OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = requestProperty;
                         channel = Channel;
                     }
-                    catch (InvalidDataContractException invalidCastEx)
+                    catch (InvalidDataContractException invalidDataContractEx)
                     {
-                        RaiseDebug(LogLevel.Severe, "Data contract not valid [{0}]".FormatArgs(invalidCastEx.ExtendedMessage()));
+                        RaiseDebug(LogLevel.Severe, "Data contract not valid [{0}]".FormatArgs(invalidDataContractEx.ExtendedMessage()));
                     }
                     catch (Exception ex)
                     {
@@ -178,14 +178,12 @@ namespace FENLEVIA.Common.WCF
         {
             // Serialisation uses DataType, not RequestDataType, so an overridden request type
             // changes only the Content-Type header.
-            var result = (DataType == WebClientDataType.Json) ? JsonUtils.SerializeToJsonString(value) : value.SerializeToXmlString();
-            return result;
+            return (DataType == WebClientDataType.Json) ? JsonUtils.SerializeToJsonString(value) : value.SerializeToXmlString();
         }
 
         private T Deserialize<T>(string value)
         {
-            var result = (DataType == WebClientDataType.Json) ? JsonUtils.DeserializeFromJsonString<T>(value) : SerializationUtils.DeserializeFromXmlString<T>(value);
-            return result;
+            return (DataType == WebClientDataType.Json) ? JsonUtils.DeserializeFromJsonString<T>(value) : SerializationUtils.DeserializeFromXmlString<T>(value);
         }
 
         /// <summary>
@@ -200,8 +198,7 @@ namespace FENLEVIA.Common.WCF
         protected S SendRequest<T, S>(T request, string relativeUri, string method = "POST")
         {
             var responseString = SendRequest(request, relativeUri, method);
-            var responseObject = Deserialize<S>(responseString);
-            return responseObject;
+            return Deserialize<S>(responseString);
         }
 
         /// <summary>
