@@ -6,7 +6,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using AndroidX.Core.App;
-using DryCleanApp.Droid;
 using Firebase.Messaging;
 
 namespace DryCleanApp.Droid
@@ -55,7 +54,7 @@ namespace DryCleanApp.Droid
 			// From API 31 a PendingIntent needs an explicit mutability flag, so Immutable is used
 			// there and OneShot below; UpdateCurrent gives a pending intent still held from an
 			// earlier message this message's extras.
-			var pendingIntent = PendingIntent.GetActivity(this, MainActivity.NOTIFICATION_ID, intent, ((int)global::Android.OS.Build.VERSION.SdkInt >= 31 ? PendingIntentFlags.Immutable : PendingIntentFlags.OneShot) | PendingIntentFlags.UpdateCurrent);
+			var pendingIntent = PendingIntent.GetActivity(this, MainActivity.NOTIFICATION_ID, intent, (global::Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.S ? PendingIntentFlags.Immutable : PendingIntentFlags.OneShot) | PendingIntentFlags.UpdateCurrent);
 
 			var notificationBuilder = new NotificationCompat.Builder(this, MainActivity.CHANNEL_ID);
 			if (global::Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)

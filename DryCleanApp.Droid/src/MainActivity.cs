@@ -65,13 +65,13 @@ namespace DryCleanApp.Droid
 			try
 			{
 				var extras = Intent.Extras;
-				if (extras != null && extras.ContainsKey("key_flag") && (string)extras.Get("key_flag") == 0.ToString())
+				if (extras != null && extras.ContainsKey("key_flag") && (string)extras.Get("key_flag") == "0")
 				{
 					string uidlav = extras.ContainsKey("key_uidlav") ? (string)extras.Get("key_uidlav") : string.Empty;
 
-					LoadApplication(new App(uidlav, string.Empty, string.Empty, 0.ToString()));
+					LoadApplication(new App(uidlav, string.Empty, string.Empty, "0"));
 				}
-				else if (extras != null && extras.ContainsKey("key_flag") && (string)extras.Get("key_flag") == 1.ToString())
+				else if (extras != null && extras.ContainsKey("key_flag") && (string)extras.Get("key_flag") == ((int)ReadyType.Laundry).ToString())
 				{
 					string uidlav = (string)extras.Get("key_uidlav");
 					string title = extras.ContainsKey("key_title") ? (string)extras.Get("key_title") : string.Empty;
@@ -79,8 +79,8 @@ namespace DryCleanApp.Droid
 
 					// With flag "1" and any of the three values missing, the app starts as for flag "0":
 					// it opens the laundry, if there is one.
-					if (StringUtils.IsNullOrEmpty(uidlav) || StringUtils.IsNullOrEmpty(title) || StringUtils.IsNullOrEmpty(body)) LoadApplication(new App(uidlav ?? string.Empty, string.Empty, string.Empty, 0.ToString()));
-					else LoadApplication(new App(uidlav, title, body, 1.ToString()));
+					if (StringUtils.IsNullOrEmpty(uidlav) || StringUtils.IsNullOrEmpty(title) || StringUtils.IsNullOrEmpty(body)) LoadApplication(new App(uidlav ?? string.Empty, string.Empty, string.Empty, "0"));
+					else LoadApplication(new App(uidlav, title, body, ((int)ReadyType.Laundry).ToString()));
 				}
 				else
 				{
@@ -125,7 +125,7 @@ namespace DryCleanApp.Droid
 			{
 				// POST_NOTIFICATIONS is a runtime permission from API 33; earlier versions grant
 				// it at install.
-				if ((int)global::Android.OS.Build.VERSION.SdkInt >= 33)
+				if (global::Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Tiramisu)
 				{
 					if (CheckSelfPermission("android.permission.POST_NOTIFICATIONS") != Permission.Granted)
 					{

@@ -42,7 +42,7 @@ namespace DryCleanApp
 
         public bool NameVisible { get; set; }
 
-        bool _qrCodeEnabled { get; set; }
+        bool _qrCodeEnabled;
 
         public string Image { get; set; }
 

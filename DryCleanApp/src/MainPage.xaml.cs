@@ -154,7 +154,7 @@ namespace DryCleanApp
                         var notifTitle = string.Empty;
                         var notifBody = string.Empty;
 
-                        if (flag == "1")
+                        if (flag == ((int)ReadyType.Laundry).ToString())
                         {
                             notifTitle = values.Count() > 2 ? values[2] : string.Empty;
                             notifBody = values.Count() > 3 ? values[3] : string.Empty;
@@ -182,7 +182,7 @@ namespace DryCleanApp
 
                 MessagingCenter.Subscribe<TutorialPage>(this, "Home", (action) =>
                 {
-                    var page = (Page)Activator.CreateInstance(typeof(LoginPage));
+                    var page = new LoginPage();
                     Detail = new NavigationPage(page)
                     {
                         BarBackgroundColor = Color.Black,

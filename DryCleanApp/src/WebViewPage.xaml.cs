@@ -106,10 +106,10 @@ namespace DryCleanApp
             if (posizione > 0)
             {
                 string tmp = html.Substring(posizione + 34, html.Length - (posizione + 34));
-                int scambio2 = tmp.IndexOf("\"");
-                if (scambio2 > 0)
+                int posizioneFine = tmp.IndexOf("\"");
+                if (posizioneFine > 0)
                 {
-                    carAttivazione = tmp.Substring(0, scambio2);
+                    carAttivazione = tmp.Substring(0, posizioneFine);
                 }
             }
             return carAttivazione;
@@ -122,10 +122,10 @@ namespace DryCleanApp
             if (posizione > 0)
             {
                 string tmp = html.Substring(posizione + 32, html.Length - (posizione + 32));
-                int scambio2 = tmp.IndexOf("\"");
-                if (scambio2 > 0)
+                int posizioneFine = tmp.IndexOf("\"");
+                if (posizioneFine > 0)
                 {
-                    carAttivazione = tmp.Substring(0, scambio2);
+                    carAttivazione = tmp.Substring(0, posizioneFine);
                 }
             }
             return carAttivazione;
@@ -143,10 +143,10 @@ namespace DryCleanApp
             if (posizione > 0)
             {
                 string tmp = html.Substring(posizione + 42, html.Length - (posizione + 42));
-                int scambio2 = tmp.IndexOf("\"");
-                if (scambio2 > 0)
+                int posizioneFine = tmp.IndexOf("\"");
+                if (posizioneFine > 0)
                 {
-                    carUrl = HttpUtility.HtmlDecode(tmp.Substring(0, scambio2) );
+                    carUrl = HttpUtility.HtmlDecode(tmp.Substring(0, posizioneFine) );
                 }
                 return carUrl;
             }
@@ -154,10 +154,10 @@ namespace DryCleanApp
             if (posizione > 0)
             {
                 string tmp = html.Substring(posizione + 38, html.Length - (posizione + 38));
-                int scambio2 = tmp.IndexOf("\"");
-                if (scambio2 > 0)
+                int posizioneFine = tmp.IndexOf("\"");
+                if (posizioneFine > 0)
                 {
-                    carUrl = HttpUtility.HtmlDecode(tmp.Substring(0, scambio2));
+                    carUrl = HttpUtility.HtmlDecode(tmp.Substring(0, posizioneFine));
                 }
             }
             return carUrl;
