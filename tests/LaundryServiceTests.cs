@@ -1,4 +1,4 @@
-// Tests of 003's Client and of the portal pages against the LaundryServer stand-in (see StandIns).
+// Tests of DryCleanApp.Service's Client and of the portal pages against the LaundryServer stand-in (see StandIns).
 using System;
 using System.Linq;
 using System.Net;

@@ -1,4 +1,4 @@
-// The notification jobs (issue 6), each from the app's start with two laundries of the stand-in
+// The notification jobs, each from the app's start with two laundries of the stand-in
 // server: the push token, removing a laundry, the notifications list, push messages and the
 // launches they make.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the app's web service (DryCleanAppService.svc) and the laundry web portal (laundry-portal.example).
-// SOAP 1.1 side: bodies read and written with 003's data contracts; state in memory.
+// SOAP 1.1 side: bodies read and written with DryCleanApp.Service's data contracts; state in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
